@@ -6,7 +6,8 @@ using UnityEngine.UI;
 public class JsonGetData : MonoBehaviour
 {
     
-    private string path;
+    // The config's address, set in the inspector.
+    public string path = "https://www.config-host.example/game/config.php";
     private string jsonString;
 
   
@@ -33,7 +34,7 @@ public class JsonGetData : MonoBehaviour
     }
     public IEnumerator GetData()
     {
-        WWW itemsData = new WWW("https://www.config-host.example/game/config.php");//주소에는 php파일 경로 입력
+        WWW itemsData = new WWW(path);//주소에는 php파일 경로 입력
         // Resumes only after the download has finished.
         yield return itemsData;
 
