@@ -38,6 +38,13 @@ public class JsonGetData : MonoBehaviour
         // Resumes only after the download has finished.
         yield return itemsData;
 
+        // A failed request or an empty body leaves the config and the links as they were.
+        if (!string.IsNullOrEmpty(itemsData.error) || string.IsNullOrEmpty(itemsData.text))
+        {
+            print("config not loaded: " + itemsData.error);
+            yield break;
+        }
+
         string itemsDataString = itemsData.text;
 
         jsonString = itemsDataString;    //jsonString에 DB값 저장

@@ -52,6 +52,7 @@ namespace UnityEngine
 
         public bool isDone => download.IsCompleted;
         public string text => download.IsCompletedSuccessfully ? download.Result : "";
+        public string error => download.IsFaulted ? download.Exception.InnerException.Message : null;
     }
 }
 
