@@ -151,7 +151,7 @@ public class CreateLine2 : MonoBehaviour
         }
 
         // Converts radians to degrees. A slope of 1 gives about 0.785 rad, which is 45 degrees.
-        slope = 57.29578f * Mathf.Atan(slope);
+        slope = Mathf.Rad2Deg * Mathf.Atan(slope);
         col.transform.Rotate(0, 0, slope);
     }
 

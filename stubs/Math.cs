@@ -67,6 +67,9 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        // Degrees in one radian.
+        public const float Rad2Deg = 57.29578f;
+
         public static float Abs(float f) => Math.Abs(f);
         public static float Atan(float f) => MathF.Atan(f);
         public static int RoundToInt(float f) => (int)Math.Round(f);
