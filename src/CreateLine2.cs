@@ -88,7 +88,7 @@ public class CreateLine2 : MonoBehaviour
                 {
                     line.material = mat1;
                     line.SetWidth(1f, 1f);
-                    CreateCould();
+                    CreateCloud();
 
                 }
 
@@ -155,7 +155,7 @@ public class CreateLine2 : MonoBehaviour
         col.transform.Rotate(0, 0, slope);
     }
 
-    void CreateCould()
+    void CreateCloud()
     {
         mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);  //닿을 좌표
         mousePos.z = 0;
@@ -173,7 +173,7 @@ public class CreateLine2 : MonoBehaviour
 
     IEnumerator AlphaControl()
     {
-        // This runs before the coroutine's first yield, so line is read before CreateCould clears
+        // This runs before the coroutine's first yield, so line is read before CreateCloud clears
         // it.
         Renderer rend = line.GetComponent<Renderer>();
 
