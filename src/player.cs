@@ -16,7 +16,7 @@ public class player : MonoBehaviour
     bool start;
     public float speed = 50;
     float height;
-    float intiHeight;
+    float initHeight;
     public float maxHeight;
 
     public float speedM = 1.0f;
@@ -43,7 +43,7 @@ public class player : MonoBehaviour
         createLine2 = lineGO.GetComponent<CreateLine2>();
         start = createLine2.gameStart;
         // Height is measured from the starting y, so the score begins at 0.
-        intiHeight = transform.position.y;
+        initHeight = transform.position.y;
         AudioSource = GetComponent<AudioSource>();
         lineB = GameObject.FindGameObjectWithTag("lineManage");
     }
@@ -52,7 +52,7 @@ public class player : MonoBehaviour
     void Update()
     {
         //최대거리
-        height = transform.position.y - intiHeight;
+        height = transform.position.y - initHeight;
 
         // maxHeight only ever grows, so the score is the highest point reached, not the current
         // height.
