@@ -45,9 +45,7 @@ public class JsonGetData : MonoBehaviour
             yield break;
         }
 
-        string itemsDataString = itemsData.text;
-
-        jsonString = itemsDataString;    //jsonString에 DB값 저장
+        jsonString = itemsData.text;    //jsonString에 DB값 저장
 
         // Fields missing from the JSON stay null, and URL_Button opens these values directly.
         ServerData sd = JsonUtility.FromJson<ServerData>(jsonString);
