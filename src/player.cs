@@ -193,7 +193,6 @@ public class player : MonoBehaviour
         if(collision.gameObject.tag == "lineCol")
         {
             deleteLine = GameObject.FindGameObjectWithTag("line");
-            CreateLine2 createLine2 = lineGO.GetComponent<CreateLine2>();
             AudioSource.PlayOneShot(JumpAudio);
 
             // With speed 50 and _alphaF 0.5, the upward force is 25.
